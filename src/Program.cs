@@ -22,12 +22,12 @@ namespace SolleRio
                     // Only arguments containing a space are rewritten, and only when a colon
                     // follows at least one character. The value after the first colon is wrapped
                     // in quotes, so "/l:C:\My Logs" becomes /l:"C:\My Logs".
-                    int equalIndex = options.IndexOf(':');
-                    if( equalIndex > 0 )
+                    int colonIndex = options.IndexOf(':');
+                    if( colonIndex > 0 )
                     {
-                        StringBuilder sb = new StringBuilder(options.Substring(0,equalIndex+1));
+                        StringBuilder sb = new StringBuilder(options.Substring(0,colonIndex+1));
                         sb.Append("\"");
-                        sb.Append(options.Substring(equalIndex+1));
+                        sb.Append(options.Substring(colonIndex+1));
                         sb.Append("\"");
                         options = sb.ToString();
                     }
